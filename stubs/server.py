@@ -1,0 +1,109 @@
+#!/usr/bin/env python3
+"""Stand-in for norneto's sync server and the web service behind `Service` (standard library only).
+
+Listens on 127.0.0.1:9875 (another loopback address may be given as the first argument).
+Every call is a form POST with _json, _date and _userid; replies are JSON arrays of row objects,
+or text starting with "or" for an error. Data lives in memory, one store per table.
+"""
+import json
+import os
+import sqlite3
+import sys
+import threading
+import time
+from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
+from urllib.parse import parse_qs
+
+# upload path -> (table, key column)
+UPLOADS = {
+    "/Income/TypeIncome": ("shouzhitype", "typeID"),
+    "/Income/SJZD": ("DataZDMX", "mxID"),
+    "/Income/Account": ("account", "accountID"),
+    "/Income/Income": ("income", "ID"),
+}
+DOWNLOADS = {
+    "/Income/GetNotType": ("shouzhitype", "typeID"),
+    "/Income/GetNotSJZD": ("DataZDMX", "mxID"),
+    "/Income/GetNotAccount": ("account", "accountID"),
+    "/Income/GetNotIncome": ("income", "ID"),
+}
+
+store = {table: {} for table, _ in UPLOADS.values()}  # table -> key -> (user, row)
+sync_dates = {}  # user -> date of the last finished download
+lock = threading.Lock()
+dictionary = sqlite3.connect(":memory:", check_same_thread=False)
+with open(os.path.join(os.path.dirname(os.path.abspath(__file__)), "server-data.sql"), encoding="utf-8") as f:
+    dictionary.executescript(f.read())
+
+
+def upload(path, rows, user):
+    """Stores each row under its key; a key held by another user gets a new unique key."""
+    table, key = UPLOADS[path]
+    held = store[table]
+    renumbered = []
+    for row in rows:
+        old = str(row.get(key))
+        new = old
+        n = 0
+        while old in held and held[old][0] != user and new in held:
+            n += 1
+            new = old + str(n)
+        held[new] = (user, dict(row, **{key: new}))
+        if new != old:
+            reply = dict(row, NewID=new + "S" if table == "shouzhitype" else new)
+            if table in ("account", "income"):
+                reply["NewGLID"] = row.get("glID")
+            renumbered.append(reply)
+    return renumbered
+
+
+def download(path, rows, date, user):
+    """The user's rows changed after date whose keys the client did not just send."""
+    table, key = DOWNLOADS[path]
+    sent = {str(row.get(key)) for row in rows}
+    found = [row for k, (owner, row) in store[table].items()
+             if owner == user and k not in sent and (not date or str(row.get("AlterDate") or "") > date)]
+    if table == "income":
+        sync_dates[user] = time.strftime("%Y-%m-%d %H:%M:%S")
+    return found
+
+
+class Handler(BaseHTTPRequestHandler):
+    def do_POST(self):
+        length = int(self.headers.get("Content-Length") or 0)
+        form = {k: v[0] for k, v in parse_qs(self.rfile.read(length).decode("utf-8"), keep_blank_values=True).items()}
+        try:
+            reply = self.answer(form)
+        except Exception as e:  # the client shows error text after its section tag
+            reply = "or " + str(e)
+        body = (reply if isinstance(reply, str) else json.dumps(reply, ensure_ascii=False)).encode("utf-8")
+        self.send_response(200)
+        self.send_header("Content-Type", "application/json; charset=utf-8")
+        self.send_header("Content-Length", str(len(body)))
+        self.end_headers()
+        self.wfile.write(body)
+
+    def answer(self, form):
+        if self.path == "/Service/GetData":
+            cursor = dictionary.execute(form.get("sql", ""))
+            names = [c[0] for c in cursor.description]
+            return [dict(zip(names, r)) for r in cursor.fetchall()]
+        user = form.get("_userid", "")
+        if not user:
+            return "or 没有用户"
+        rows = json.loads(form.get("_json") or "[]")
+        with lock:
+            if self.path in UPLOADS:
+                return upload(self.path, rows, user)
+            if self.path in DOWNLOADS:
+                return download(self.path, rows, form.get("_date", ""), user)
+            if self.path == "/Income/GetUserTongBu":
+                return [{"TBdate": sync_dates.get(user, "")}]
+        return "or 未知地址 " + self.path
+
+    def log_message(self, format, *args):
+        pass
+
+
+if __name__ == "__main__":
+    ThreadingHTTPServer((sys.argv[1] if len(sys.argv) > 1 else "127.0.0.1", 9875), Handler).serve_forever()
