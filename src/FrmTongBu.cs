@@ -46,7 +46,7 @@ namespace norneto
             byte[] buffer = Encoding.ASCII.GetBytes(data);
             int timeout = 1200; 
 
-            PingReply reply = ping.Send(IPAddress.Parse("203.0.113.10"), timeout, buffer, options);
+            PingReply reply = ping.Send(IPAddress.Parse(DebugFoldClass.ServerIP), timeout, buffer, options);
             if (reply.Status == IPStatus.Success)
                 return true;
             else
@@ -195,15 +195,15 @@ namespace norneto
             shouzhitype zt = new dal.shouzhitype();
             DataZDMX zdmx = new dal.DataZDMX();
 
-            string turl = "http://203.0.113.10:9875/Income/Income";
+            string turl = "http://" + DebugFoldClass.ServerIP + ":9875/Income/Income";
 
-            string accurl = "http://203.0.113.10:9875/Income/Account";
+            string accurl = "http://" + DebugFoldClass.ServerIP + ":9875/Income/Account";
 
-            string typeurl = "http://203.0.113.10:9875/Income/TypeIncome";
+            string typeurl = "http://" + DebugFoldClass.ServerIP + ":9875/Income/TypeIncome";
 
-            string sjzdurl = "http://203.0.113.10:9875/Income/SJZD";
+            string sjzdurl = "http://" + DebugFoldClass.ServerIP + ":9875/Income/SJZD";
 
-            string geturlcs = "http://203.0.113.10:9875/Income";
+            string geturlcs = "http://" + DebugFoldClass.ServerIP + ":9875/Income";
 
             // An empty TBdate leaves every AlterDate filter off, so all rows matching wheresj are
             // uploaded and listed for download.
@@ -540,7 +540,7 @@ namespace norneto
                 else
                 {
                     e.Cancel = true;
-                    backgroundWorker1.ReportProgress(0, "sjzd " + str11);
+                    backgroundWorker1.ReportProgress(0, "sjzddown " + str11);
                     return;
                 }
             }
