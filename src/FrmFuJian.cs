@@ -54,7 +54,7 @@ namespace norneto
                 }
                 else
                 {
-                    FileStream fs1 = new FileStream(ofd.SelectedPath + "\\附件丢失.txt", FileMode.Open, FileAccess.Write);//创建写入文件
+                    FileStream fs1 = new FileStream(ofd.SelectedPath + "\\附件丢失.txt", FileMode.Append, FileAccess.Write);//创建写入文件
                     StreamWriter sw = new StreamWriter(fs1);
                     for (int i = 0; i < lis.Count; i++)
                     {
@@ -79,7 +79,7 @@ namespace norneto
             {
                 string oldfj = new dal.account().AccountZD("beizhuone", "where accountID='" + id + "'");
                 string newfj = Fun_Get_NewFJ(oldfj);
-                uptsql = "update " + FJType + " set beizhuone='" + SqlEscape(newfj) + "',AlterDate='" + DateHelper.GetDate() + "',AccFlag='" + ClikeType.Update + "' where ID='" + id + "'";
+                uptsql = "update " + FJType + " set beizhuone='" + SqlEscape(newfj) + "',AlterDate='" + DateHelper.GetDate() + "',AccFlag='" + ClikeType.Update + "' where accountID='" + id + "'";
             }
             else
             {

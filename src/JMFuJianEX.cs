@@ -227,7 +227,7 @@ namespace norneto
                 for (int i = 0; i < files.Length; i++)
                 {
                     //名字匹配
-                    if (_FuJianMinc == files[i].ToString())
+                    if (_FuJianMinc == files[i].Name)
                     {
                         //版本编数加1
                         _BBBS = (Convert.ToInt32(_BBBS) + 1).ToString("00");
@@ -243,10 +243,9 @@ namespace norneto
                 //判断是否在其中附件类型重复
                 for (int i = 0; i < jm_cbox_FuJian.Items.Count; i++)
                 {
-                    // Each stored name begins with the account id and a two-digit version, so the
-                    // first 14 characters are dropped before comparing with the chosen file's
-                    // name.
-                    if (jm_cbox_FuJian.Items[i].ToString().Substring(14) == Path.GetFileName(openFile.FileName))
+                    // Each stored name begins with the account id and a two-digit version, so both
+                    // are dropped before comparing with the chosen file's name.
+                    if (jm_cbox_FuJian.Items[i].ToString().Substring(_accountID.Length + 2) == Path.GetFileName(openFile.FileName))
                     {
                         MessageBoxJ.Show("不可重复添加附件!");
                         return;
