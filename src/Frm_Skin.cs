@@ -42,9 +42,9 @@ namespace norneto
         {
             if (ofd_Image.ShowDialog() == DialogResult.OK)
             {
-                byte[] bytes = File.ReadAllBytes(ofd_Image.FileName);
-                Image image = Image.FromStream(new MemoryStream(bytes));
-                skin.Fun_SetSkinValue("Image", Convert.ToBase64String(bytes));
+                string value = Convert.ToBase64String(File.ReadAllBytes(ofd_Image.FileName));
+                Image image = skin.Fun_StringToByte(value);
+                skin.Fun_SetSkinValue("Image", value);
                 skin.Fun_SetSkinValue("ImageColor", ColorTranslator.ToHtml(Owner.BackColor));
                 Owner.BackgroundImage = image;
             }

@@ -14,21 +14,13 @@ import time
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import parse_qs
 
-# upload path -> (table, key column)
-UPLOADS = {
-    "/Income/TypeIncome": ("shouzhitype", "typeID"),
-    "/Income/SJZD": ("DataZDMX", "mxID"),
-    "/Income/Account": ("account", "accountID"),
-    "/Income/Income": ("income", "ID"),
-}
-DOWNLOADS = {
-    "/Income/GetNotType": ("shouzhitype", "typeID"),
-    "/Income/GetNotSJZD": ("DataZDMX", "mxID"),
-    "/Income/GetNotAccount": ("account", "accountID"),
-    "/Income/GetNotIncome": ("income", "ID"),
-}
+KEYS = {"shouzhitype": "typeID", "DataZDMX": "mxID", "account": "accountID", "income": "ID"}
+UPLOADS = {"/Income/TypeIncome": "shouzhitype", "/Income/SJZD": "DataZDMX",
+           "/Income/Account": "account", "/Income/Income": "income"}
+DOWNLOADS = {"/Income/GetNotType": "shouzhitype", "/Income/GetNotSJZD": "DataZDMX",
+             "/Income/GetNotAccount": "account", "/Income/GetNotIncome": "income"}
 
-store = {table: {} for table, _ in UPLOADS.values()}  # table -> key -> (user, row)
+store = {table: {} for table in KEYS}  # table -> key -> (user, row)
 sync_dates = {}  # user -> date of the last finished download
 lock = threading.Lock()
 dictionary = sqlite3.connect(":memory:", check_same_thread=False)
@@ -38,15 +30,17 @@ with open(os.path.join(os.path.dirname(os.path.abspath(__file__)), "server-data.
 
 def upload(path, rows, user):
     """Stores each row under its key; a key held by another user gets a new unique key."""
-    table, key = UPLOADS[path]
+    table = UPLOADS[path]
+    key = KEYS[table]
     held = store[table]
     renumbered = []
     for row in rows:
         old = str(row.get(key))
         new = old
-        n = 0
-        while old in held and held[old][0] != user and new in held:
-            n += 1
+        if old in held and held[old][0] != user:
+            n = 1
+            while old + str(n) in held:
+                n += 1
             new = old + str(n)
         held[new] = (user, dict(row, **{key: new}))
         if new != old:
@@ -59,7 +53,8 @@ def upload(path, rows, user):
 
 def download(path, rows, date, user):
     """The user's rows changed after date whose keys the client did not just send."""
-    table, key = DOWNLOADS[path]
+    table = DOWNLOADS[path]
+    key = KEYS[table]
     sent = {str(row.get(key)) for row in rows}
     found = [row for k, (owner, row) in store[table].items()
              if owner == user and k not in sent and (not date or str(row.get("AlterDate") or "") > date)]

@@ -36,17 +36,25 @@ namespace norneto.Tests
             }
         }
 
+        /// <summary>
+        /// 用户 1 的新库放入四表各一行并同步成功
+        /// </summary>
+        static void FirstUserSyncs(string db, List<string> messages)
+        {
+            DebugFoldClass.Userid = "1";
+            TestEnv.Database(db);
+            dal.DbHelper.ExecuteSql(Rows);
+            Assert.Equal("同步成功！", Sync(messages));
+        }
+
         [Fact]
         public void 上传四表后同一用户的另一库下载得到()
         {
             TestEnv.Prepare();
             using (Process server = TestEnv.StartServer("127.0.0.11"))
             {
-                DebugFoldClass.Userid = "1";
-                TestEnv.Database("tb_a");
-                dal.DbHelper.ExecuteSql(Rows);
                 List<string> messages = new List<string>();
-                Assert.Equal("同步成功！", Sync(messages));
+                FirstUserSyncs("tb_a", messages);
                 Assert.NotEqual("", TestEnv.Scalar("select TBdate from Boss"));
                 Assert.Equal("0", TestEnv.Scalar(NotSynced));
 
@@ -69,11 +77,8 @@ namespace norneto.Tests
             TestEnv.Prepare();
             using (Process server = TestEnv.StartServer("127.0.0.12"))
             {
-                DebugFoldClass.Userid = "1";
-                TestEnv.Database("rn_a");
-                dal.DbHelper.ExecuteSql(Rows);
                 List<string> messages = new List<string>();
-                Assert.Equal("同步成功！", Sync(messages));
+                FirstUserSyncs("rn_a", messages);
 
                 DebugFoldClass.Userid = "2";
                 TestEnv.Database("rn_b");
