@@ -108,7 +108,7 @@ namespace norneto
                 }
                 else if (newfj.Contains(lis[i]))
                 {
-                    newfj = newfj.Replace(lis[i], "");
+                    newfj = newfj.Replace("#" + lis[i], "").Replace(lis[i], "");
                 }
             }
             return newfj;

@@ -147,7 +147,7 @@ namespace norneto.Tests
             }
             Assert.Equal(new[] { "I101缺.txt" }, lost);
             Assert.Equal("上次导出的很长的一行附件名称.txt\nI101缺.txt\n", File.ReadAllText(export).Replace("\r", ""));
-            Assert.Equal("I101有.txt#", TestEnv.Scalar("select beizhutwo from income where ID='I1'"));
+            Assert.Equal("I101有.txt", TestEnv.Scalar("select beizhutwo from income where ID='I1'"));
             Assert.Equal("Update", TestEnv.Scalar("select AccFlag from income where ID='I1'"));
         }
 
