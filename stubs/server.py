@@ -20,7 +20,7 @@ UPLOADS = {"/Income/TypeIncome": "shouzhitype", "/Income/SJZD": "DataZDMX",
 DOWNLOADS = {"/Income/GetNotType": "shouzhitype", "/Income/GetNotSJZD": "DataZDMX",
              "/Income/GetNotAccount": "account", "/Income/GetNotIncome": "income"}
 
-store = {table: {} for table in KEYS}  # table -> key -> (user, row)
+store = {table: {} for table in KEYS}  # table -> key -> (user, row, time stored)
 sync_dates = {}  # user -> date of the last finished download
 lock = threading.Lock()
 dictionary = sqlite3.connect(":memory:", check_same_thread=False)
@@ -42,7 +42,7 @@ def upload(path, rows, user):
             while old + str(n) in held:
                 n += 1
             new = old + str(n)
-        held[new] = (user, dict(row, **{key: new}))
+        held[new] = (user, dict(row, **{key: new}), time.strftime("%Y-%m-%d %H:%M:%S"))
         if new != old:
             reply = dict(row, NewID=new + "S" if table == "shouzhitype" else new)
             if table in ("account", "income"):
@@ -52,12 +52,17 @@ def upload(path, rows, user):
 
 
 def download(path, rows, date, user):
-    """The user's rows changed after date whose keys the client did not just send."""
+    """The user's rows stored since date whose keys the client did not just send.
+
+    A row's AlterDate is when it changed on the install that sent it, which may be before this
+    client's last sync. Times are to the second, so a row stored in the same second as that sync
+    is sent again; the client updates a row it already has.
+    """
     table = DOWNLOADS[path]
     key = KEYS[table]
     sent = {str(row.get(key)) for row in rows}
-    found = [row for k, (owner, row) in store[table].items()
-             if owner == user and k not in sent and (not date or str(row.get("AlterDate") or "") > date)]
+    found = [row for k, (owner, row, stored) in store[table].items()
+             if owner == user and k not in sent and (not date or stored >= date)]
     if table == "income":
         sync_dates[user] = time.strftime("%Y-%m-%d %H:%M:%S")
     return found

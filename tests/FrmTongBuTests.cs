@@ -53,12 +53,17 @@ namespace norneto.Tests
             TestEnv.Prepare();
             using (Process server = TestEnv.StartServer("127.0.0.11"))
             {
+                // 另一库先同步一次，之后上传的行 AlterDate 早于它的 TBdate
                 List<string> messages = new List<string>();
+                DebugFoldClass.Userid = "1";
+                TestEnv.Database("tb_b");
+                Assert.Equal("同步成功！", Sync(messages));
+                string tb_b = dal.DbHelper.connectionString;
                 FirstUserSyncs("tb_a", messages);
                 Assert.NotEqual("", TestEnv.Scalar("select TBdate from Boss"));
                 Assert.Equal("0", TestEnv.Scalar(NotSynced));
 
-                TestEnv.Database("tb_b");
+                dal.DbHelper.connectionString = tb_b;
                 Assert.Equal("同步成功！", Sync(messages));
                 Assert.Empty(messages);
                 Assert.Equal("工资", TestEnv.Scalar("select typeName from shouzhitype where typeID='T1'"));
