@@ -10,7 +10,7 @@ namespace norneto.Tests
         const string Rows =
             "insert into shouzhitype(typeID,typeName,typelx,AlterDate) values('T1','工资',1,'2026-12-01 08:00:00');" +
             "insert into DataZDMX(mxID,name,zdID,AlterDate) values('000100','超市','12','2026-12-01 08:00:00');" +
-            "insert into account(accountID,glID,accountname,Vurrentbalance1,AlterDate) values('A1','G1','现金',50,'2026-12-01 08:00:00');" +
+            "insert into account(accountID,glID,accountname,Vurrentbalance1,AlterDate) values('A1','G1','C:\\现金',50,'2026-12-01 08:00:00');" +
             "insert into income(ID,glID,incomedate,account,typeID,incomemoney,shangjia,AlterDate) values('I1','G1','2026-12-01','A1','T1',8000,'000100','2026-12-01 08:00:00');";
 
         const string NotSynced =
@@ -68,7 +68,7 @@ namespace norneto.Tests
                 Assert.Empty(messages);
                 Assert.Equal("工资", TestEnv.Scalar("select typeName from shouzhitype where typeID='T1'"));
                 Assert.Equal("超市", TestEnv.Scalar("select name from DataZDMX where mxID='000100'"));
-                Assert.Equal("现金", TestEnv.Scalar("select accountname from account where accountID='A1'"));
+                Assert.Equal("C:\\现金", TestEnv.Scalar("select accountname from account where accountID='A1'"));
                 Assert.Equal("8000.00", TestEnv.Scalar("select incomemoney from income where ID='I1' and typeID='T1' and account='A1'"));
                 Assert.NotEqual("", TestEnv.Scalar("select TBdate from Boss"));
                 Assert.Equal("0", TestEnv.Scalar(NotSynced));
