@@ -28,6 +28,11 @@ with open(os.path.join(os.path.dirname(os.path.abspath(__file__)), "server-data.
     dictionary.executescript(f.read())
 
 
+def now():
+    """The server's time in the form of the client's TBdate, used for stored rows and sync dates."""
+    return time.strftime("%Y-%m-%d %H:%M:%S")
+
+
 def upload(path, rows, user):
     """Stores each row under its key; a key held by another user gets a new unique key."""
     table = UPLOADS[path]
@@ -42,7 +47,7 @@ def upload(path, rows, user):
             while old + str(n) in held:
                 n += 1
             new = old + str(n)
-        held[new] = (user, dict(row, **{key: new}), time.strftime("%Y-%m-%d %H:%M:%S"))
+        held[new] = (user, dict(row, **{key: new}), now())
         if new != old:
             reply = dict(row, NewID=new + "S" if table == "shouzhitype" else new)
             if table in ("account", "income"):
@@ -64,7 +69,7 @@ def download(path, rows, date, user):
     found = [row for k, (owner, row, stored) in store[table].items()
              if owner == user and k not in sent and (not date or stored >= date)]
     if table == "income":
-        sync_dates[user] = time.strftime("%Y-%m-%d %H:%M:%S")
+        sync_dates[user] = now()
     return found
 
 
