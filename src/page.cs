@@ -19,7 +19,11 @@ namespace norneto
 				return string.Empty;
 			}
 			pos = pageCode.IndexOf("value=", pos);
-			pos = pageCode.IndexOf("\"", pos);
+			pos = pos == -1 ? -1 : pageCode.IndexOf("\"", pos);
+			if (pos == -1)
+			{
+				return string.Empty;
+			}
 			pos++;
 			int epos = pageCode.IndexOf("\"", pos);
 			if (epos == -1)
@@ -44,7 +48,11 @@ namespace norneto
 				return string.Empty;
 			}
 			pos = pageCode.IndexOf("value=", pos);
-			pos = pageCode.IndexOf("\"", pos);
+			pos = pos == -1 ? -1 : pageCode.IndexOf("\"", pos);
+			if (pos == -1)
+			{
+				return string.Empty;
+			}
 			pos++;
 			int epos = pageCode.IndexOf("\"", pos);
 			if (epos == -1)
@@ -71,7 +79,11 @@ namespace norneto
 			if (HidenName.IndexOf("岗位描述") != -1 || HidenName.IndexOf("职位要求") != -1)
 			{
 				pos = pageCode.IndexOf("<table", pos);
-				pos = pageCode.IndexOf("<table", pos + 1);
+				pos = pos == -1 ? -1 : pageCode.IndexOf("<table", pos + 1);
+				if (pos == -1)
+				{
+					return string.Empty;
+				}
 			}
 			pos = pageCode.IndexOf("<td", pos);
 

@@ -118,6 +118,7 @@ namespace norneto.Tests
             Assert.Equal("招聘", page.GetValue("<title>", "</title>", html));
             Assert.Equal("", page.GetViewState("<p></p>"));
             Assert.Equal("", page.GetHidenValue("__EVENTVALIDATION", "<p></p>"));
+            Assert.Equal("", page.GetHidenValue("__EVENTVALIDATION", "<input name=\"__EVENTVALIDATION\" />"));
             Assert.Equal("", page.GetTabValue("工作地点", "<p></p>"));
             Assert.Equal("", page.GetValue("<h1>", "</h1>", html));
         }
