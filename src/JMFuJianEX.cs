@@ -46,7 +46,7 @@ namespace norneto
         {
             get
             {
-                if (jm_cbox_FuJian.Tag != null)
+                if (jm_cbox_FuJian.Tag != null && jm_cbox_FuJian.Tag.ToString() != "")
                 {
                     // Tag holds only names added through the browse button in this session, each
                     // followed by '#'. The trailing '#' is trimmed so Split yields no empty last

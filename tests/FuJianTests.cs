@@ -120,6 +120,11 @@ namespace norneto.Tests
                 Assert.Empty(TestEnv.Run(() => TestEnv.Click(TestEnv.Field<PictureBox>(box, "jm_pb_QingChu"))));
                 Assert.False(File.Exists(Path.Combine(TestEnv.ImageDir, "I101a.txt")));
                 Assert.Equal("I101b.txt", box.Text);
+
+                Assert.Empty(Add(box, NewFile("c.txt")));
+                List(box).SelectedIndex = 1;
+                TestEnv.Run(() => TestEnv.Click(TestEnv.Field<PictureBox>(box, "jm_pb_QingChu")));
+                Assert.Null(box.AddText);
             }
         }
 
