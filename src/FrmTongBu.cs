@@ -47,6 +47,7 @@ namespace norneto
             int timeout = 1200; 
 
             PingReply reply = ping.Send(IPAddress.Parse(DebugFoldClass.ServerIP), timeout, buffer, options);
+            ping.Dispose();
             if (reply.Status == IPStatus.Success)
                 return true;
             else
