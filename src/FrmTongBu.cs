@@ -213,8 +213,8 @@ namespace norneto
             //申请同步之后，查询同步进度，有可能用户手动删除系统的TBdate
             if (string.IsNullOrEmpty(TBdate))
             {
-                GetUserTongBu what = new GetUserTongBu();
-                what.Fun_TBAelAccAdd(DebugFoldClass.Userid);
+                GetUserTongBu userTongBu = new GetUserTongBu();
+                userTongBu.Fun_TBAelAccAdd(DebugFoldClass.Userid);
             }
 
             //同步条件
@@ -327,9 +327,9 @@ namespace norneto
                 }
             }
             }
-            catch(Exception typexx)
+            catch(Exception ex)
             {
-                backgroundWorker1.ReportProgress(0, "typeup " + typexx.Message);
+                backgroundWorker1.ReportProgress(0, "typeup " + ex.Message);
                 e.Cancel = true;
                 return;
             }
@@ -394,9 +394,9 @@ namespace norneto
                     }               
             }
 
-            catch(Exception dd)
+            catch(Exception ex)
             {
-                backgroundWorker1.ReportProgress(0, "typedown " + dd.Message);
+                backgroundWorker1.ReportProgress(0, "typedown " + ex.Message);
                 e.Cancel = true;
                 return;
             }
@@ -486,9 +486,9 @@ namespace norneto
                     }
                 }
             }
-            catch (Exception dd)
+            catch (Exception ex)
             {
-                backgroundWorker1.ReportProgress(0, "sjzdup " + dd.Message);
+                backgroundWorker1.ReportProgress(0, "sjzdup " + ex.Message);
                 e.Cancel = true;
                 return;
             }
@@ -545,9 +545,9 @@ namespace norneto
                     return;
                 }
             }
-            catch (Exception dd)
+            catch (Exception ex)
             {
-                backgroundWorker1.ReportProgress(0, "sjzddown " + dd.Message);
+                backgroundWorker1.ReportProgress(0, "sjzddown " + ex.Message);
                 e.Cancel = true;
                 return;
             }
@@ -692,9 +692,9 @@ namespace norneto
                 }
 
             }
-            catch (Exception dd)
+            catch (Exception ex)
             {
-                backgroundWorker1.ReportProgress(0, "accup " + dd.Message);
+                backgroundWorker1.ReportProgress(0, "accup " + ex.Message);
                 e.Cancel = true;
                 return;
             }
@@ -774,9 +774,9 @@ namespace norneto
                     return;
                 }
             }
-            catch (Exception dd)
+            catch (Exception ex)
             {
-                backgroundWorker1.ReportProgress(0, "accdown " + dd.Message);
+                backgroundWorker1.ReportProgress(0, "accdown " + ex.Message);
                 e.Cancel = true;
                 return;
             }
@@ -882,9 +882,9 @@ namespace norneto
                     }
                 }
             }
-            catch (Exception dd)
+            catch (Exception ex)
             {
-                backgroundWorker1.ReportProgress(0, "szup " + dd.Message);
+                backgroundWorker1.ReportProgress(0, "szup " + ex.Message);
                 e.Cancel = true;
                 return;
             }
@@ -946,9 +946,9 @@ namespace norneto
                     }
                 }
             
-            catch(Exception dd)
+            catch(Exception ex)
             {
-                backgroundWorker1.ReportProgress(0, "szdown " + dd.Message);
+                backgroundWorker1.ReportProgress(0, "szdown " + ex.Message);
                 e.Cancel = true;
                 return;
             }
@@ -1019,16 +1019,16 @@ namespace norneto
         /// </summary>
         private void jm_ckbox_sz_Click(object sender, EventArgs e)
         {
-            bool xxxx = true;
+            bool SFQuanXuan = true;
             foreach (JMCheckBox jmc in panel1.Controls)
             {
                 if(!jmc.Checked)
                 {
-                    xxxx=false;
+                    SFQuanXuan=false;
                     break;
                 }
             }
-            if(!xxxx)
+            if(!SFQuanXuan)
             {
                 jm_ckbox_quanxuan.Checked = false;
             }
