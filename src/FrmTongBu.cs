@@ -109,8 +109,7 @@ namespace norneto
         {
             try
             {
-                string url = serverUrl;
-                HttpWebRequest loginRequest = (HttpWebRequest)WebRequest.Create(url);
+                HttpWebRequest loginRequest = (HttpWebRequest)WebRequest.Create(serverUrl);
                 loginRequest.Method = "POST";
                 loginRequest.ContentType = "application/x-www-form-urlencoded";
                 string query = System.Web.HttpUtility.UrlEncode("_json");

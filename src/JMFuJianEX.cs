@@ -51,9 +51,7 @@ namespace norneto
                     // Tag holds only names added through the browse button in this session, each
                     // followed by '#'. The trailing '#' is trimmed so Split yields no empty last
                     // entry. Names loaded by FillFuJian are not in Tag.
-                    string[] _values = jm_cbox_FuJian.Tag.ToString().TrimEnd(new char[]{'#'}).Split(new char[] {'#' });
-
-                    return _values;
+                    return jm_cbox_FuJian.Tag.ToString().TrimEnd(new char[]{'#'}).Split(new char[] {'#' });
                 }
                 else
                 {
@@ -152,10 +150,8 @@ namespace norneto
                 {
                     // True means a document opened through its associated program. Everything else
                     // is shown as an image.
-                    bool b = PDFuJianType(jm_cbox_FuJian.Text);
-
                     //文本  打开文件
-                    if (b)
+                    if (PDFuJianType(jm_cbox_FuJian.Text))
                     {
                         try
                         {

@@ -125,8 +125,7 @@ namespace norneto
         public static bool ReadContinuous(string name)
         {
             string path = System.Windows.Forms.Application.StartupPath + "\\Config.xml";
-            bool _B = bool.Parse(XmlHelper.Read(path, "/configuration/appSettings/add[@key='" + name + "']", "value"));
-            return _B;
+            return bool.Parse(XmlHelper.Read(path, "/configuration/appSettings/add[@key='" + name + "']", "value"));
         }
         /*写系统配置 是否连续提交*/
         public static void WriteContinuous(string name, bool _value)
